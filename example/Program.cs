@@ -104,13 +104,13 @@ public static class Program {
 	}
 
 	static void Picker() {
-		Levels levels = new GameObject("stage picker").AddComponent<Levels>();
+		Levels levels = new GameObject().AddComponent<Levels>();
 		levels.Backgroundlevel = new Texture2D { name = "Backgroundlevel" };
 		levels.levelMenu = Skin(Enumerable.Range(1, 10).Select(n => "stage" + n).Append("locked").ToArray());
 	}
 
 	static void Stage() {
-		GameObject body = new GameObject("car");
+		GameObject body = new GameObject();
 		body.transform.position = new Vector3(0, 1, 0);
 		body.AddComponent<Rigidbody>();
 		body.AddComponent<AudioSource>();
@@ -120,31 +120,31 @@ public static class Program {
 		car.AntiRoll = 100;
 		car.EngineSound = new AudioClip();
 		car.NewGUI = Skin("race", "brake", "reverse", "pause", "forward");
-		car.WheelColFL = Wheel("FL", -1, 1.5f);
-		car.WheelColFR = Wheel("FR", 1, 1.5f);
-		car.WheelColRL = Wheel("RL", -1, -1.5f);
-		car.WheelColRR = Wheel("RR", 1, -1.5f);
-		car.WheelTransFL = Place("mesh FL", -1, 1.5f).transform;
-		car.WheelTransFR = Place("mesh FR", 1, 1.5f).transform;
-		car.WheelTransRL = Place("mesh RL", -1, -1.5f).transform;
-		car.WheelTransRR = Place("mesh RR", 1, -1.5f).transform;
+		car.WheelColFL = Wheel(-1, 1.5f);
+		car.WheelColFR = Wheel(1, 1.5f);
+		car.WheelColRL = Wheel(-1, -1.5f);
+		car.WheelColRR = Wheel(1, -1.5f);
+		car.WheelTransFL = Place(-1, 1.5f).transform;
+		car.WheelTransFR = Place(1, 1.5f).transform;
+		car.WheelTransRL = Place(-1, -1.5f).transform;
+		car.WheelTransRR = Place(1, -1.5f).transform;
 		menus.Graphicgui = Skin("quit", "retry", "next", "resume");
 		menus.failminimenuBackground = new Texture2D { name = "failmenu" };
 		menus.completeminimenuBackground = new Texture2D { name = "completemenu" };
 		menus.pauseminimenuBackground = new Texture2D { name = "pausemenu" };
-		new GameObject("finish") { tag = "Finished" }.AddComponent<Collider>();
-		new GameObject("fail") { tag = "Failed" }.AddComponent<Collider>();
+		new GameObject() { tag = "Finished" }.AddComponent<Collider>();
+		new GameObject() { tag = "Failed" }.AddComponent<Collider>();
 	}
 
 	// On the ground at x, z: a wheel's centre at 0.5 is half into its travel.
-	static GameObject Place(string name, float x, float z) {
-		GameObject o = new GameObject(name);
+	static GameObject Place(float x, float z) {
+		GameObject o = new GameObject();
 		o.transform.position = new Vector3(x, 0.5f, z);
 		return o;
 	}
 
-	static WheelCollider Wheel(string name, float x, float z) {
-		WheelCollider wheel = Place("wheel " + name, x, z).AddComponent<WheelCollider>();
+	static WheelCollider Wheel(float x, float z) {
+		WheelCollider wheel = Place(x, z).AddComponent<WheelCollider>();
 		wheel.radius = 0.4f;
 		wheel.suspensionDistance = 0.2f;
 		return wheel;

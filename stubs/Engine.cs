@@ -10,13 +10,11 @@ namespace UnityEngine {
 	public class GameObject {
 		// The loaded scene's objects; loading a level drops them.
 		public static List<GameObject> scene = new List<GameObject>();
-		public string name;
 		public string tag = "Untagged";
 		public Transform transform;
 		List<Component> components = new List<Component>();
 
-		public GameObject(string name) {
-			this.name = name;
+		public GameObject() {
 			scene.Add(this);
 			transform = AddComponent<Transform>();
 		}

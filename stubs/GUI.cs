@@ -33,9 +33,7 @@ namespace UnityEngine {
 	}
 
 	public struct Color {
-		public float r;
 		public float g;
-		public float b;
 		public float a;
 
 		public static Color green => new Color { g = 1, a = 1 };

@@ -23,7 +23,7 @@ public class CarMovementScript : MonoBehaviour {
 	
 	public float AntiRoll ;
 	float brakevalue;
-	float v;
+	float motorTorque;
 	private string textTime; 
 
 	public GUIStyle titleStyletime;
@@ -32,7 +32,7 @@ public class CarMovementScript : MonoBehaviour {
 	public float EngineRPM;
 	public AudioClip EngineSound;
 
-	private Graphics _gR;
+	private Graphics graphics;
 
 	
 	float levelTime = 55;
@@ -43,14 +43,14 @@ public class CarMovementScript : MonoBehaviour {
 	/// resolution or orientation.
 	/// </summary>
 	private Rect btnForwardRect = new Rect(Screen.width * 0.84f, Screen.height * 0.8f, Screen.width * 0.11f, Screen.height * 0.16f);
-	private Rect breakBtnRect = new Rect(Screen.width * 0.7f, Screen.height * 0.8f, Screen.width * 0.11f, Screen.height * 0.16f);
+	private Rect brakeBtnRect = new Rect(Screen.width * 0.7f, Screen.height * 0.8f, Screen.width * 0.11f, Screen.height * 0.16f);
 	bool displayGui;
 	bool  toggleFwd ;
 	bool  toggleRev ;
 	
 	private void Start () {
 
-			_gR = GetComponent<Graphics>();
+			graphics = GetComponent<Graphics>();
 
 		Time.timeScale = 1;
 
@@ -91,7 +91,7 @@ public class CarMovementScript : MonoBehaviour {
 		WheelTransFR.localEulerAngles  = new Vector3(WheelTransFR.localEulerAngles.x,WheelColFR.steerAngle - WheelTransFR.localEulerAngles.z,WheelTransFR.localEulerAngles.z);		
 		// as the wheel collider  of white tyre is present  noe heare  so it code will roate the tyre 
 		
-		WheelColRR.motorTorque = v; WheelColRL.motorTorque = v;
+		WheelColRR.motorTorque = motorTorque; WheelColRL.motorTorque = motorTorque;
 
 
 	
@@ -132,7 +132,7 @@ public class CarMovementScript : MonoBehaviour {
 										}				
 				
 				
-										if(breakBtnRect.Contains(pos))
+										if(brakeBtnRect.Contains(pos))
 										{
 											// Touching the brake area sets a stronger brake than
 											// the space key's 40.
@@ -145,15 +145,15 @@ public class CarMovementScript : MonoBehaviour {
 						if(race && Input.touchCount==1&&PlayerPrefs.GetInt("wheelHeld")==0||race && Input.touchCount==2&&PlayerPrefs.GetInt("wheelHeld")==1)
 						{
 
-								if(toggleFwdGear){v=80.0f;}
-								if(toggleRevGear){v = -80.0f;}
+								if(toggleFwdGear){motorTorque=80.0f;}
+								if(toggleRevGear){motorTorque = -80.0f;}
 								
 										
 						}
 						// Releasing the pedal touch cuts torque and brake and ends the run until
 						// the forward area is touched again.
 						if (Input.touchCount==1&&PlayerPrefs.GetInt("wheelHeld")==1||Input.touchCount==0){
-								v = 0; 
+								motorTorque = 0; 
 								brakevalue=0;
 								race=false;
 						}
@@ -167,13 +167,13 @@ public class CarMovementScript : MonoBehaviour {
 		if (col.collider.tag.Equals("Finished")){
 			PlayerPrefs.SetInt("adds",1);
 			brakevalue = 40.0f;
-			_gR.completemenu = true;
+			graphics.completemenu = true;
 			displayGui = false;
 		}
 		if(col.collider.tag.Equals("Failed")){
 			
 				PlayerPrefs.SetInt("adds", 1);
-				_gR.failedmenu = true;
+				graphics.failedmenu = true;
 				displayGui = false;
 				brakevalue = 40.0f;
 
@@ -187,7 +187,7 @@ public class CarMovementScript : MonoBehaviour {
 				// The failed menu opens when the displayed whole seconds reach zero; the time
 				// keeps falling after that.
 				if((int)levelTime==0){
-				_gR.failedmenu = true;
+				graphics.failedmenu = true;
 						displayGui = false;
 				}
 
@@ -219,7 +219,7 @@ public class CarMovementScript : MonoBehaviour {
 				
 				if(GUI.Button (new Rect(Screen.width*0.9f,Screen.height*0.02f,Screen.width*0.08f,Screen.height*0.08f),string.Empty,NewGUI.customStyles[3])){		
 
-							_gR.pausemenu    =true;
+							graphics.pausemenu    =true;
 						PlayerPrefs.SetInt("adds",1);
 						this.audio.volume =0;
 						

@@ -112,8 +112,7 @@ public class CarMovementScript : MonoBehaviour {
 		
 		// The ratio is made positive and offset by 1, so pitch runs from 1 at standstill to 2 at
 		// MaxEngineRPM; at 150 rpm with max 300 it is 1.5.
-		string change =  (Mathf.Abs(EngineRPM/MaxEngineRPM)+1.0).ToString();
-		audio.pitch =  float.Parse(change);
+		audio.pitch =  Mathf.Abs(EngineRPM/MaxEngineRPM)+1.0f;
 
 
 		if (displayGui)
